@@ -16,7 +16,7 @@ namespace Brimeto.Zenlelix.IO.Internal
     {
       // A name beginning with NUL is shown as "Hidden network". The name must not be null, since
       // StartsWith is called on it.
-      Name = name.StartsWith("\0") ? "Hidden network" : name;
+      Name = name.StartsWith("\0", StringComparison.Ordinal) ? "Hidden network" : name;
     }
 
     /// <summary>
