@@ -77,6 +77,25 @@ namespace Brimeto.Zenlelix.IO.Internal
     public long? BitsPerSecond { get; }
 
     /// <summary>
+    /// Determines whether the object is a <see cref="HaLowConnectionStatus"/> with the same values.
+    /// </summary>
+    public override bool Equals(object obj)
+    {
+      return obj is HaLowConnectionStatus other
+        && ConnectionState == other.ConnectionState
+        && Equals(IPAddress, other.IPAddress)
+        && Channel == other.Channel
+        && RSSI == other.RSSI
+        && BitsPerSecond == other.BitsPerSecond;
+    }
+
+    /// <inheritdoc/>
+    public override int GetHashCode()
+    {
+      return HashCode.Combine(ConnectionState, IPAddress, Channel, RSSI, BitsPerSecond);
+    }
+
+    /// <summary>
     /// Returns the string describing current state.
     /// </summary>
     /// <returns>A <see cref="System.String"/> that represents the current <see cref="HaLowConnectionStatus"/>.</returns>

@@ -23,7 +23,7 @@ namespace Brimeto.Zenlelix.IO.Internal
     /// <inheritdoc/>
     public LinkType LinkType
     {
-      get { return LinkType.HaLow; }
+      get { return LinkType.HaLowModule; }
     }
 
     /// <inheritdoc/>
