@@ -84,7 +84,7 @@ namespace Brimeto.Zenlelix.IO.Internal
   /// <summary>
   /// Brimeto Yuma radio module
   /// </summary>
-  internal class YumaRadioDevice : IRadioDevice
+  internal class YumaRadioDevice : ISwitchableRadioDevice
   {
     /// <summary>
     /// Initializes a new instance of the YumaRadioDevice class.
@@ -133,6 +133,21 @@ namespace Brimeto.Zenlelix.IO.Internal
     public bool Active(bool active)
     {
       return BrimetoRt71GApi.ActivateRadio(active);
+    }
+
+    /// <inheritdoc/>
+    public event EventHandler<ActiveStatusEventArgs> ActiveStatusChanged;
+
+    /// <inheritdoc/>
+    public bool IsActive => IsActiv();
+
+    /// <inheritdoc/>
+    public void Switch(bool activ)
+    {
+      if (Active(activ))
+      {
+        ActiveStatusChanged?.Invoke(this, new ActiveStatusEventArgs(activ));
+      }
     }
   }
 }
