@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Brimeto.Zenlelix.IO.Internal;
 using Brimeto.Zenlelix.IO.Stubs;
@@ -31,6 +33,16 @@ namespace Brimeto.Zenlelix.IO.Tests
       Assert.True(await called.Task);
 
       Assert.Equal(new[] { "Base", "Rover", "Base", "Rover", "Base", "Rover" }, raised);
+    }
+
+    [Fact]
+    public void EndDiscoverThrowsTheDiscoverysOwnException()
+    {
+      var failing = Enumerable.Range(0, 1).Select<int, INetworkDevice>(_ => throw new InvalidOperationException("adapter gone"));
+      var provider = new StandInDeviceProvider<INetworkDevice>(LinkType.Network, failing);
+
+      var e = Assert.Throws<InvalidOperationException>(() => provider.EndDiscover(provider.BeginDiscover(null)));
+      Assert.Equal("adapter gone", e.Message);
     }
 
     [Fact]
