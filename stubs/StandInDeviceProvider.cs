@@ -11,7 +11,7 @@ namespace Brimeto.Zenlelix.IO.Stubs
   public class StandInDeviceProvider<TDevice> : DeviceProviderBase, IDeviceProvider<TDevice> where TDevice : class, IDevice
   {
     private readonly LinkType<TDevice> _linkType;
-    private readonly IEnumerable<TDevice> _seen;
+    private IEnumerable<TDevice> _seen;
 
     /// <summary>
     /// Initializes a new instance for the link type; <paramref name="seen"/> is read at each discovery.
@@ -24,6 +24,16 @@ namespace Brimeto.Zenlelix.IO.Stubs
 
     /// <inheritdoc/>
     public override LinkType LinkType => _linkType;
+
+    /// <summary>
+    /// Stands in for the adapter being plugged in, removed or swapped: from then on discovery hands
+    /// on <paramref name="seen"/>, and AdapterChanges is raised.
+    /// </summary>
+    public void ChangeAdapter(IEnumerable<TDevice> seen)
+    {
+      _seen = seen;
+      OnAdpaterChanges();
+    }
 
     /// <inheritdoc/>
     public new TDevice GetDevice(IDeviceInfo info)

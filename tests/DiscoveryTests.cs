@@ -46,6 +46,21 @@ namespace Brimeto.Zenlelix.IO.Tests
     }
 
     [Fact]
+    public void ChangingTheAdapterRaisesAdapterChangesAndChangesWhatIsDiscovered()
+    {
+      var provider = new StandInDeviceProvider<INetworkDevice>(LinkType.Network, Seen);
+      var senders = new List<object>();
+      provider.AdapterChanges += (s, e) => senders.Add(s);
+
+      provider.ChangeAdapter(new[] { Seen[1] });
+      Assert.Equal(new[] { Seen[1] }, provider.Discover());
+      provider.ChangeAdapter(new[] { Seen[0] });
+
+      Assert.Equal(new object[] { provider, provider }, senders);
+      Assert.Equal(new[] { Seen[0] }, provider.Discover());
+    }
+
+    [Fact]
     public void ManagerFindsItsProvidersAndForwardsDiscoveries()
     {
       var network = new StandInDeviceProvider<INetworkDevice>(LinkType.Network, Seen);
