@@ -46,18 +46,19 @@ namespace Brimeto.Zenlelix.IO.Tests
     }
 
     [Fact]
-    public void ChangingTheAdapterRaisesAdapterChangesAndChangesWhatIsDiscovered()
+    public async Task ChangingTheAdapterRaisesAdapterChangesAndChangesWhatIsDiscovered()
     {
       var provider = new StandInDeviceProvider<INetworkDevice>(LinkType.Network, Seen);
       var senders = new List<object>();
       provider.AdapterChanges += (s, e) => senders.Add(s);
 
       provider.ChangeAdapter(new[] { Seen[1] });
-      Assert.Equal(new[] { Seen[1] }, provider.Discover());
+      var before = provider.Discover();
       provider.ChangeAdapter(new[] { Seen[0] });
 
       Assert.Equal(new object[] { provider, provider }, senders);
-      Assert.Equal(new[] { Seen[0] }, provider.Discover());
+      Assert.Equal(new[] { Seen[0] }, await provider.DiscoverAsync());
+      Assert.Equal(new[] { Seen[1] }, before);
     }
 
     [Fact]

@@ -33,12 +33,15 @@ namespace Brimeto.Zenlelix.IO.Internal
 
       // Devices are keyed by name. A second device with the same name is dropped and raises no
       // event, even if its other details differ.
-      if (_devices.Any(device => device.Info.Name == newDevice.Info.Name))
-      { // existing device
-        return;
-      }
+      lock (_devices)
+      {
+        if (_devices.Any(device => device.Info.Name == newDevice.Info.Name))
+        { // existing device
+          return;
+        }
 
-      _devices.Add(newDevice);
+        _devices.Add(newDevice);
+      }
 
       DeviceDiscovered?.Invoke(this, new DeviceDiscoveredEventArgs(newDevice.Info));
     }
@@ -65,7 +68,8 @@ namespace Brimeto.Zenlelix.IO.Internal
     {
       // Info is compared by reference, so only the exact IDeviceInfo object from a discovered
       // device matches. A new DeviceInfo with the same name does not match.
-      return _devices.FirstOrDefault(d => (d.Info == deviceInfo));
+      lock (_devices)
+        return _devices.FirstOrDefault(d => (d.Info == deviceInfo));
     }
 
     /// <summary>
@@ -74,13 +78,14 @@ namespace Brimeto.Zenlelix.IO.Internal
     /// <returns>List of discovered devices.</returns>
     public List<IDevice> Discover()
     {
-      _devices.Clear();
+      lock (_devices)
+        _devices.Clear();
 
       DiscoverInternal();
 
-      // The internal list itself is returned, and the next discovery clears and refills this same
-      // instance.
-      return _devices;
+      // A copy of the internal list is returned, so the next discovery leaves it as it is.
+      lock (_devices)
+        return _devices.ToList();
     }
 
     /// <summary>
@@ -92,7 +97,8 @@ namespace Brimeto.Zenlelix.IO.Internal
     public IAsyncResult BeginDiscover(AsyncCallback callback)
     {
       // The list is cleared now, and Discover clears it again when it runs.
-      _devices.Clear();
+      lock (_devices)
+        _devices.Clear();
       return AsyncHelper.BeginMethod<List<IDevice>>(Discover, callback, null);
     }
 
@@ -112,12 +118,14 @@ namespace Brimeto.Zenlelix.IO.Internal
     /// <returns>Task object</returns>
     public System.Threading.Tasks.Task<List<IDevice>> DiscoverAsync()
     {
-      _devices.Clear();
-      // The task is created cold and started explicitly. It returns the internal list, not a copy.
+      lock (_devices)
+        _devices.Clear();
+      // The task is created cold and started explicitly. It returns a copy of the internal list.
       System.Threading.Tasks.Task<List<IDevice>> task = new System.Threading.Tasks.Task<List<IDevice>>(() =>
       {
       DiscoverInternal();
-        return _devices;
+        lock (_devices)
+          return _devices.ToList();
       });
       task.Start();
       return task;
