@@ -20,6 +20,7 @@ namespace Brimeto.Zenlelix.IO.Internal
 
         public CmsBleScanner ()
         {
+            CmsDevices = new List<CmsDevice> ();
             _mCompleteEvent = new System.Threading.ManualResetEvent(false);
             _mDeviceWatcher = DeviceInformation.CreateWatcher("",_additionalProperties, DeviceInformationKind.AssociationEndpoint);
             _mAdvertisementWatcher = new BluetoothLEAdvertisementWatcher();
@@ -33,8 +34,6 @@ namespace Brimeto.Zenlelix.IO.Internal
             _mDeviceWatcher.Removed += DeviceRemoved;
             _mDeviceWatcher.EnumerationCompleted += EnumerationCompleted;
             _mDeviceWatcher.Stopped += EnumerationStopped;
-
-            CmsDevices = new List<CmsDevice> ();
         }
 
         void MAdvertisementWatcher_Received (BluetoothLEAdvertisementWatcher sender, BluetoothLEAdvertisementReceivedEventArgs args)
@@ -106,20 +105,20 @@ namespace Brimeto.Zenlelix.IO.Internal
         void DeviceAdded (DeviceWatcher sender, DeviceInformation args)
         {
             var idComponents = args.Id.Split ('-');
-            if (idComponents.Length <= 2) {
+            if (idComponents.Length < 2) {
                 return;
             }
 
             // The address is taken from the second dash-separated part of the id, which must split
-            // into exactly eight colon-separated hex parts. Ids of any other shape are skipped. A
+            // into exactly six colon-separated hex parts. Ids of any other shape are skipped. A
             // part that is not hex makes uint.Parse throw.
             var addressStringParts = idComponents [1].Split (':');
-            if (addressStringParts.Length != 8) {
+            if (addressStringParts.Length != 6) {
                 return;
             }
 
-            // Each of the eight hex parts is shifted into the result, so the first part ends up in
-            // the highest byte. For example, "00:00:aa:bb:cc:dd:ee:ff" gives 0xaabbccddeeff, the
+            // Each of the six hex parts is shifted into the result, so the first part ends up in
+            // the highest byte. For example, "aa:bb:cc:dd:ee:ff" gives 0xaabbccddeeff, the
             // same number the advertisement watcher reports for that device.
             var bluetoothAddress = addressStringParts.Select (v => uint.Parse (v, System.Globalization.NumberStyles.HexNumber)).Aggregate (0UL, (accumulate, v) => (accumulate << 8) | v);
 
