@@ -46,19 +46,18 @@ namespace Brimeto.Zenlelix.IO.Tests
     }
 
     [Fact]
-    public async Task ChangingTheAdapterRaisesAdapterChangesAndChangesWhatIsDiscovered()
+    public void ChangingTheAdapterRaisesAdapterChangesAndChangesWhatIsDiscovered()
     {
       var provider = new StandInDeviceProvider<INetworkDevice>(LinkType.Network, Seen);
       var senders = new List<object>();
       provider.AdapterChanges += (s, e) => senders.Add(s);
 
       provider.ChangeAdapter(new[] { Seen[1] });
-      var before = provider.Discover();
+      Assert.Equal(new[] { Seen[1] }, provider.Discover());
       provider.ChangeAdapter(new[] { Seen[0] });
 
       Assert.Equal(new object[] { provider, provider }, senders);
-      Assert.Equal(new[] { Seen[0] }, await provider.DiscoverAsync());
-      Assert.Equal(new[] { Seen[1] }, before);
+      Assert.Equal(new[] { Seen[0] }, provider.Discover());
     }
 
     [Fact]
