@@ -89,7 +89,7 @@ namespace Brimeto.Zenlelix.IO.Internal
       var stringBuilder = new StringBuilder(5000);
       var nameFlip = false;
       string name = null;
-      string ynAress = null;
+      string address = null;
 
       // Call the C++ bluetooth devices list provider
       int hr = (IntPtr.Size == 8) ? GetBluetoothDevicesCpp_x64(stringBuilder, stringBuilder.Capacity) : GetBluetoothDevicesCpp(stringBuilder, stringBuilder.Capacity);
@@ -119,7 +119,7 @@ namespace Brimeto.Zenlelix.IO.Internal
         {
           if (ch < res.Length)
           {
-            ynAress = res.Substring(index + 1, ch);
+            address = res.Substring(index + 1, ch);
             nameFlip = false;
           }
         }
@@ -135,13 +135,13 @@ namespace Brimeto.Zenlelix.IO.Internal
         // Skips the field just read, so the loop's increment lands on the next length character.
         index = index + ch;
 
-        if ((name != null) && (ynAress != null))
+        if ((name != null) && (address != null))
         {
           // A device is added only once both a name and an address have been read. The address is
           // upper-cased with the current culture, and IsPaired stays false.
-          var d = new BluetoothDevice(name, ynAress.ToUpper(), LinkType.BluetoothScan);
+          var d = new BluetoothDevice(name, address.ToUpper(), LinkType.BluetoothScan);
           name = null;
-          ynAress = null;
+          address = null;
           devices.Add(d);
         }
       }
