@@ -66,17 +66,17 @@ namespace Brimeto.Zenlelix.IO.Internal
                         }
                     }
                 }
-                var device2 = new CmsDevice (args.BluetoothAddress) {
+                var newDevice = new CmsDevice (args.BluetoothAddress) {
                     ModelName = deviceName
                 };
-                CmsDevices.Add (device2);
+                CmsDevices.Add (newDevice);
 
                 var handler = DeviceAddedEvent;
                 if(null != handler)
                 {
                     // The handler runs while the list lock is held, so it must not block on
                     // another thread that takes the same lock.
-                    handler(this, device2);
+                    handler(this, newDevice);
                 }
             }
         }
